@@ -80,7 +80,7 @@ public class CalculateMiniMapa : MonoBehaviour {
 
                 // distancia x, y do heroi para o inimigo
                 float x1 = (t1.transform.position.x - heroi.transform.position.x);
-                float y1 = (t1.transform.position.y - heroi.transform.position.y);
+                float y1 = (t1.transform.position.z - heroi.transform.position.z);
 
                 // "escalando" a distancia para o minimapa
                 x1 = x1 / 100;
