@@ -148,3 +148,17 @@ public class MenuTests : GameTest
 		Assert.Equal("Tutorial", Application.loadedLevelName);
 	}
 }
+
+public class StartTests : GameTest
+{
+	[Fact]
+	public void ProgramOpensTheMenuAndCarriesOutCommandsUntilTheGameQuits ()
+	{
+		Console.SetIn(new StringReader("mouse 650 700\nmouse down\nframes 5\nfly away\nload MainMenu\nmouse up\nframes 1\nmouse 650 100\nmouse down\nframes 1\nframes 1\n"));
+		Program.Main();
+		string[] lines = log.ToString().Split('\n');
+		Assert.Equal(new string[] { "level MainMenu", "level Loading", "level Tutorial" }, new string[] { lines[0], lines[1], lines[2] });
+		Assert.Contains("error: unknown command: fly away", log.ToString());
+		Assert.EndsWith("level MainMenu\nquit\n", log.ToString());
+	}
+}

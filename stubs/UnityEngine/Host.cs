@@ -12,7 +12,7 @@ namespace UnityEngine
         public static Action<string> levelLoaded;
         public static bool quitting;
         internal static bool inFrame;
-        internal static readonly List<GameObject> objects = new List<GameObject>();
+        public static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 
         public static void SetAxis(string axisName, float value) { Input.axes[axisName] = value; }

@@ -106,6 +106,11 @@ namespace UnityEngine
             Quaternion turned = q * new Quaternion(v.x, v.y, v.z, 0) * Inverse(q);
             return new Vector3(turned.x, turned.y, turned.z);
         }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
+        }
     }
 
     public static class Mathf

@@ -41,6 +41,7 @@ namespace UnityEngine
         }
 
         public Component GetComponent(Type type) { return components.Find(type.IsInstanceOfType); }
+        public Component[] GetComponents(Type type) { return components.FindAll(type.IsInstanceOfType).ToArray(); }
         public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
