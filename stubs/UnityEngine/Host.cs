@@ -61,7 +61,7 @@ namespace UnityEngine
             KeyValuePair<MonoBehaviour, IEnumerator>[] waiting = coroutines.ToArray();
             foreach (MonoBehaviour behaviour in Components<MonoBehaviour>(b => !b.awake))
             {
-                if (!behaviour.awake && behaviour.gameObject.activeInHierarchy)
+                if (behaviour.gameObject.activeInHierarchy)
                 {
                     behaviour.awake = true;
                     behaviour.Send("Awake");
