@@ -49,9 +49,11 @@ public static class Program
 			Application.LoadLevel(w[1]);
 			break;
 		case "frames":
-			for (int i = 0; i < int.Parse(w[1]); i++)
+			int count = int.Parse(w[1]);
+			float seconds = w.Length > 2 ? Number(w[2]) : 1 / 60f;
+			for (int i = 0; i < count; i++)
 			{
-				Host.Frame(w.Length > 2 ? Number(w[2]) : 1 / 60f);
+				Host.Frame(seconds);
 			}
 			break;
 		case "platform":
