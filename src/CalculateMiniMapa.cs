@@ -86,9 +86,10 @@ public class CalculateMiniMapa : MonoBehaviour {
                 x1 = x1 / 100;
                 y1 = y1 / 100;  
 
-                // travando no limite do minimapa
-                x1 = x1 > limit ? limit : x1;
-                y1 = y1 > limit ? limit : y1;
+                // travando no limite do minimapa, na mesma direcao
+                float maior = Mathf.Max(Mathf.Abs(x1), Mathf.Abs(y1));
+                x1 = maior > limit ? x1 * limit / maior : x1;
+                y1 = maior > limit ? y1 * limit / maior : y1;
 
                 // pegando o objeto do minimapa e jogando pra posicao 2d calculada
                 GameObject inimigo2 = ((GameObject)miniInimigos[i]);

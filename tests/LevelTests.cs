@@ -191,9 +191,8 @@ public class LevelTests : GameTest
 		Load("Tutorial");
 		Assert.Equal(new Vector3(2, 0.2f, 1), GameObject.Find("Marker0").transform.localPosition);
 		Vector3 far = GameObject.Find("Marker1").transform.localPosition;
-		// Each axis is first held to 5, so (6, 8) pulls in along 45 degrees.
-		Assert.Equal(3.5355f, far.x, 3);
-		Assert.Equal(3.5355f, far.z, 3);
+		Assert.Equal(3, far.x, 3);
+		Assert.Equal(4, far.z, 3);
 		Vector3 behind = GameObject.Find("Marker2").transform.localPosition;
 		Assert.Equal(-4, behind.x, 3);
 		Assert.Equal(-3, behind.z, 3);
