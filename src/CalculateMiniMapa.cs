@@ -60,7 +60,7 @@ public class CalculateMiniMapa : MonoBehaviour {
             transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, heroi.transform.eulerAngles.y);
 
             // posicionando todos os inimigos
-            GameObject[] teste = GameObject.FindGameObjectsWithTag("Enemy");
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
             int i = 0;
             float limit = 5;
 
@@ -68,19 +68,18 @@ public class CalculateMiniMapa : MonoBehaviour {
             // left over from a previous pass disappear.
             for (int e = i; e < 15; e++)
             {
-                GameObject aux = ((GameObject)miniInimigos[e]);
-                aux.SetActive(false);
+                ((GameObject)miniInimigos[e]).SetActive(false);
             }
 
-            foreach (GameObject t1 in teste) 
+            foreach (GameObject enemy in enemies) 
             {
                 // Enemies beyond the fifteenth get no marker.
                 if (i >= miniInimigos.Count)
                     break;
 
                 // distancia x, y do heroi para o inimigo
-                float x1 = (t1.transform.position.x - heroi.transform.position.x);
-                float y1 = (t1.transform.position.z - heroi.transform.position.z);
+                float x1 = (enemy.transform.position.x - heroi.transform.position.x);
+                float y1 = (enemy.transform.position.z - heroi.transform.position.z);
 
                 // "escalando" a distancia para o minimapa
                 x1 = x1 / 100;
@@ -92,8 +91,8 @@ public class CalculateMiniMapa : MonoBehaviour {
                 y1 = maior > limit ? y1 * limit / maior : y1;
 
                 // pegando o objeto do minimapa e jogando pra posicao 2d calculada
-                GameObject inimigo2 = ((GameObject)miniInimigos[i]);
-                inimigo2.SetActive(true);
+                GameObject marker = ((GameObject)miniInimigos[i]);
+                marker.SetActive(true);
 
                 float angle = 0;
 
@@ -106,7 +105,7 @@ public class CalculateMiniMapa : MonoBehaviour {
                 if(dist > limit){
 
                     angle = Vector2.Angle(new Vector2(1, 0), new Vector2(x1, y1)); // em graus
-                    angle = angle * (float)(Mathf.PI / 180f); // em radianos
+                    angle = angle * (Mathf.PI / 180f); // em radianos
 
                     int sinal = 1;
                     if(y1 < 0) 
@@ -117,13 +116,13 @@ public class CalculateMiniMapa : MonoBehaviour {
 
                 }
                 
-                float diff1 = 0.2f;
+                float markerHeight = 0.2f;
 
                 // The marker height stays 0.2, and the 2D y goes into local z.
-                Vector3 posnovo = new Vector3(x1, diff1, y1);
-                inimigo2.SetActive(true);
+                Vector3 posnovo = new Vector3(x1, markerHeight, y1);
+                marker.SetActive(true);
                 
-                inimigo2.transform.localPosition = posnovo;
+                marker.transform.localPosition = posnovo;
                 
                 i += 1;
             }
