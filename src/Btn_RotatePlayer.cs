@@ -54,11 +54,11 @@ public class Btn_RotatePlayer : MonoBehaviour
 	{
 		// Drag is scaled against a 1300 by about 867 reference screen so turn speed matches across
 		// resolutions.
-		float btnSimsWidth = 1300;
+		float referenceScreenWidth = 1300;
 		// Example: divider 3 on a 2600 px wide screen divides x by 6, so 60 px of drag gives 10
 		// before speed and frame time.
-		float x = touch.deltaPosition.x /(rotatePlayerBtn.rotatePlayerDivider * (Screen.width /btnSimsWidth) );
-		float y = touch.deltaPosition.y /(rotatePlayerBtn.rotatePlayerDivider * (Screen.height /(btnSimsWidth /1.5f)) );
+		float x = touch.deltaPosition.x /(rotatePlayerBtn.rotatePlayerDivider * (Screen.width /referenceScreenWidth) );
+		float y = touch.deltaPosition.y /(rotatePlayerBtn.rotatePlayerDivider * (Screen.height /(referenceScreenWidth /1.5f)) );
 
 		float turnSpeedMults = 26;
 
