@@ -9,9 +9,8 @@ public class GUI_Implementation : MonoBehaviour
 
 	void Awake()
 	{
-		GameObject go = gameObject;
-		MeshFilter mf = (MeshFilter)go.GetComponent(typeof(MeshFilter));
-		GUI_Implementation mg = (GUI_Implementation)go.GetComponent(typeof(GUI_Implementation));
+		MeshFilter mf = (MeshFilter)gameObject.GetComponent(typeof(MeshFilter));
+		GUI_Implementation mg = (GUI_Implementation)gameObject.GetComponent(typeof(GUI_Implementation));
 
 		// Vertices go first so the triangle indices are valid. uvs and normals need as many
 		// entries as points.
