@@ -18,9 +18,9 @@ public class LoadingCity : MonoBehaviour
 
             // position and scale
             valor = valor < 1 ? 1 : valor;
-            // Integer math truncates before the float cast, so the width steps from 1 to 15. At
+            // Integer math truncates, so the width steps from 1 to 15. At
             // 50% it is 1 + 700/100 = 8.
-            bar.transform.localScale = new Vector3((float)(1 + (valor * 14/100)), 1, 1);
+            bar.transform.localScale = new Vector3(1 + (valor * 14/100), 1, 1);
 
             yield return null;
         }
